@@ -21,7 +21,7 @@ public class AdmobAds : MonoBehaviour
 	private const int totalWatchCount = 0;
 	/// <summary>
 	/// Despite its name, this flag is true after a successful load and false after a failed one.
-	/// LoadAndShowInterstitialAds only requests a new load while it is true.
+	/// While it is false, only LoadAndShowInterstitialAds(true) requests a new load.
 	/// </summary>
 	private static bool AdbmobLoadFailed = true;
 
@@ -85,9 +85,9 @@ public class AdmobAds : MonoBehaviour
 		}
 		else
 		{
-			// When loadAds is true, this method never shows anything. It only requests a load, and
-			// only when nothing is loaded and the last load did not fail.
-			if (interstitial != null && !interstitial.IsLoaded() && AdbmobLoadFailed)
+			// When loadAds is true, this method never shows anything. It only requests a load when
+			// nothing is loaded; after a failed load a call to show falls back to Unity Ads instead.
+			if (interstitial != null && !interstitial.IsLoaded() && (AdbmobLoadFailed || loadAds))
 			{
 				interstitial.LoadAd(createAdRequest());
 			}
@@ -261,8 +261,8 @@ public class AdmobAds : MonoBehaviour
 
 	public static void HandleInterstitialFailedToLoad(object sender, AdFailedToLoadEventArgs args)
 	{
-		// After a failed load, no new request is sent until a later successful load sets the flag
-		// back.
+		// After a failed load, only LoadAndShowInterstitialAds(true) sends a new request until a
+		// later successful load sets the flag back.
 		AdbmobLoadFailed = false;
 	}
 

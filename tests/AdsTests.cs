@@ -27,13 +27,14 @@ public class AdsTests : GameTest
 	}
 
 	[Fact]
-	public void NoInterstitialIsRequestedAfterAFailedLoad()
+	public void AfterAFailedLoadUnityAdsStandInUntilTheNextLoadRequest()
 	{
 		Add<AdmobAds>("Ads");
 		Frame.Run();
 		AdmobAds.HandleInterstitialFailedToLoad(null, new AdFailedToLoadEventArgs { Message = "No fill" });
+		AdmobAds.LoadAndShowInterstitialAds(false);
 		AdmobAds.LoadAndShowInterstitialAds(true);
-		AdmobAds.ShowInterstitial();
-		Assert.Equal(new[] { "Interstitial is not ready yet." }, Lines());
+		AdmobAds.LoadAndShowInterstitialAds(false);
+		Assert.Equal(new[] { "Unity ad shown", "Interstitial shown" }, Lines());
 	}
 }
