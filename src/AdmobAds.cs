@@ -20,10 +20,10 @@ public class AdmobAds : MonoBehaviour
 	private static int count = 0;
 	private const int totalWatchCount = 0;
 	/// <summary>
-	/// Despite its name, this flag is true after a successful load and false after a failed one.
+	/// True until an interstitial load fails, and again after a successful load.
 	/// While it is false, only LoadAndShowInterstitialAds(true) requests a new load.
 	/// </summary>
-	private static bool AdbmobLoadFailed = true;
+	private static bool admobLoadOk = true;
 
 	public static string OutputMessage
 	{
@@ -87,7 +87,7 @@ public class AdmobAds : MonoBehaviour
 		{
 			// When loadAds is true, this method never shows anything. It only requests a load when
 			// nothing is loaded; after a failed load a call to show falls back to Unity Ads instead.
-			if (interstitial != null && !interstitial.IsLoaded() && (AdbmobLoadFailed || loadAds))
+			if (interstitial != null && !interstitial.IsLoaded() && (admobLoadOk || loadAds))
 			{
 				interstitial.LoadAd(createAdRequest());
 			}
@@ -256,14 +256,14 @@ public class AdmobAds : MonoBehaviour
 	{
 		// This is called when the load succeeds, which re-enables reloading in
 		// LoadAndShowInterstitialAds.
-		AdbmobLoadFailed = true;
+		admobLoadOk = true;
 	}
 
 	public static void HandleInterstitialFailedToLoad(object sender, AdFailedToLoadEventArgs args)
 	{
 		// After a failed load, only LoadAndShowInterstitialAds(true) sends a new request until a
 		// later successful load sets the flag back.
-		AdbmobLoadFailed = false;
+		admobLoadOk = false;
 	}
 
 	public static void HandleInterstitialOpened(object sender, System.EventArgs args)

@@ -23,7 +23,7 @@ public abstract class GameTest : IDisposable
 		Application.platform = RuntimePlatform.Android;
 		AppStore.answersPaid = false;
 		typeof(AdmobAds).GetField("interstitial", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		typeof(AdmobAds).GetField("AdbmobLoadFailed", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
+		typeof(AdmobAds).GetField("admobLoadOk", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
 		Frame.Load("StartScene");
 	}
 
