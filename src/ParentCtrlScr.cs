@@ -12,7 +12,7 @@ public class ParentCtrlScr : MonoBehaviour
 {
 	public static bool IsPctrlDisplayed = false;
 	private static GameObject askObj;
-	private static GameObject runPObj;
+	private static GameObject mainCtrlObj;
 	public static bool isShareStarted = false;
 	public static string SharedText = string.Empty;
 	public static MyIAPManager iapMan;
@@ -33,7 +33,7 @@ public class ParentCtrlScr : MonoBehaviour
 			// panels are hidden.
 			if (PlayerPrefs.GetString("ProPurchaseFVSL", "Test") == "SomSuccessPri")
 			{
-				runPObj.SetActive(false);
+				mainCtrlObj.SetActive(false);
 				askObj.SetActive(false);
 			}
 		}
@@ -45,8 +45,8 @@ public class ParentCtrlScr : MonoBehaviour
 		// GameObject.Find skips inactive objects.
 		askObj = GameObject.Find("ParentAskSrc/ParentCtrl");
 		askObj.SetActive(false);
-		runPObj = GameObject.Find("ParentAskSrc/ParentMainCtrl");
-		runPObj.SetActive(false);
+		mainCtrlObj = GameObject.Find("ParentAskSrc/ParentMainCtrl");
+		mainCtrlObj.SetActive(false);
 		IsPctrlDisplayed = false;
 	}
 
@@ -54,7 +54,7 @@ public class ParentCtrlScr : MonoBehaviour
 	{
 		IsPctrlDisplayed = true;
 		askObj.SetActive(true);
-		runPObj.SetActive(false);
+		mainCtrlObj.SetActive(false);
 	}
 
 	public void btnAskClose()
@@ -65,14 +65,14 @@ public class ParentCtrlScr : MonoBehaviour
 
 	public void btnPctrlClose()
 	{
-		runPObj.SetActive(false);
+		mainCtrlObj.SetActive(false);
 		IsPctrlDisplayed = false;
 	}
 
 	public void btnAskSeven()
 	{
 		IsPctrlDisplayed = true;
-		runPObj.SetActive(true);
+		mainCtrlObj.SetActive(true);
 		askObj.SetActive(false);
 	}
 
@@ -98,32 +98,29 @@ public class ParentCtrlScr : MonoBehaviour
 		// Waiting for the end of the frame lets the frame finish rendering before the share
 		// starts.
 		yield return new WaitForEndOfFrame();
-		string texture = "Textures/Icon";
-		Texture2D ss = Resources.Load<Sprite>(texture).texture;
+		Texture2D icon = Resources.Load<Sprite>("Textures/Icon").texture;
 		string filePath = Path.Combine(Application.temporaryCachePath, "sharedimg.png");
 		// This file name is the same one TaskShare writes, so each share overwrites the previous
 		// image.
-		File.WriteAllBytes(filePath, ss.EncodeToPNG());
+		File.WriteAllBytes(filePath, icon.EncodeToPNG());
 		new NativeShare().AddFile(filePath)
 			.SetSubject("By Sample Games Studio")
 			.SetText(shareText)
 			.Share();
 	}
 
-	public void btnRate(string strids)
+	public void btnRate(string strIds)
 	{
 		// Only the first comma-separated id is used, and an empty string still yields a single
 		// empty element.
-		string[] templist = strids.Split(new[] { ',' });
-		string tempurl = "market://details?id=" + templist[0];
-		Application.OpenURL(tempurl);
+		string[] idList = strIds.Split(new[] { ',' });
+		Application.OpenURL("market://details?id=" + idList[0]);
 	}
 
 	public void btnMoreGames(string strUrls)
 	{
 		string[] urlList = strUrls.Split(new[] { ',' });
-		string url = urlList[0];
-		Application.OpenURL(url);
+		Application.OpenURL(urlList[0]);
 	}
 
 	public void btnRemoveAds(string skuName)
