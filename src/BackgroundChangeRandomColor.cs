@@ -20,8 +20,7 @@ public class BackgroundChangeRandomColor : MonoBehaviour
 		// With rate at 0.1 a fade takes about 10 seconds. tLerp can go a little past 1, and
 		// Color.Lerp clamps it.
 		tLerp += Time.deltaTime * rate;
-		Color tempColor = Color.Lerp(oldColor, newColor, tLerp);
-		GetComponent<Renderer>().material.color = tempColor;
+		GetComponent<Renderer>().material.color = Color.Lerp(oldColor, newColor, tLerp);
 		if (tLerp >= 1f)
 		{
 			// The new fade starts from the colour actually applied, so there is no jump between

@@ -17,9 +17,8 @@ public class GameOverScript : MonoBehaviour
     }
     void getNumberSprite()
     {
-        string resourceRoutePath = "0to9";
         // Loads every prefab under a Resources folder named 0to9.
-        ZeroToNine = Resources.LoadAll<GameObject>(resourceRoutePath);
+        ZeroToNine = Resources.LoadAll<GameObject>("0to9");
 
     }
     /// <summary>
@@ -52,11 +51,8 @@ public class GameOverScript : MonoBehaviour
         }
 
         // First character goes to Score1, second to Score2: 42 shows 4 then 2.
-        SpriteRenderer mySprite1 = Score1.GetComponent<SpriteRenderer>();
-        mySprite1.sprite = getStringSprite(score.Substring(0, 1));
-
-        SpriteRenderer mySprite2 = Score2.GetComponent<SpriteRenderer>();
-        mySprite2.sprite = getStringSprite(score.Substring(1, 1));
+        Score1.GetComponent<SpriteRenderer>().sprite = getStringSprite(score.Substring(0, 1));
+        Score2.GetComponent<SpriteRenderer>().sprite = getStringSprite(score.Substring(1, 1));
     }
     void Update()
     {
