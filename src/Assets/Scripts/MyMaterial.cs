@@ -36,20 +36,20 @@ namespace Assets.Scripts
         {
             // Random.Range with ints excludes the upper bound, so this yields 0 to 3. Levels of 51
             // and above match no branch below and keep this draw.
-            int prefab = UnityEngine.Random.Range(0, 4);
+            int colorIndex = UnityEngine.Random.Range(0, 4);
             // Level 1 is used when nothing has been saved yet.
             int loadedLevel = PlayerPrefs.GetInt("LoadedLevel", 1);
 
             // The colour count grows with level: 1-7 gives four, 8-14 five, 15-21 six and 22-50
             // seven. Levels below 1 also get four.
             if (loadedLevel < 8)
-                prefab = UnityEngine.Random.Range(0, 4);
+                colorIndex = UnityEngine.Random.Range(0, 4);
             else if (loadedLevel > 7 && loadedLevel < 15)
-                prefab = UnityEngine.Random.Range(0, 5);
+                colorIndex = UnityEngine.Random.Range(0, 5);
             else if (loadedLevel > 14 && loadedLevel < 22)
-                prefab = UnityEngine.Random.Range(0, 6);
+                colorIndex = UnityEngine.Random.Range(0, 6);
             else if (loadedLevel > 21 && loadedLevel < 51)
-                prefab = UnityEngine.Random.Range(0, 7);
+                colorIndex = UnityEngine.Random.Range(0, 7);
 
             // The remainder picks the sprite set, so sets repeat every seven levels. Each case
             // starts four letters after the previous one and wraps past Z to A. Colour names
@@ -60,123 +60,123 @@ namespace Assets.Scripts
             {
                 // Covers levels 1, 8, 15, 22 and so on.
                 case 1:
-                    if (prefab == 0)
+                    if (colorIndex == 0)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/A") as GameObject, "red");
-                    else if (prefab == 1)
+                    else if (colorIndex == 1)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/B") as GameObject, "green");
-                    else if (prefab == 2)
+                    else if (colorIndex == 2)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/C") as GameObject, "blue");
-                    else if (prefab == 3)
+                    else if (colorIndex == 3)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/D") as GameObject, "yellow");
-                    else if (prefab == 4)
+                    else if (colorIndex == 4)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/E") as GameObject, "purple");
-                    else if (prefab == 5)
+                    else if (colorIndex == 5)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/F") as GameObject, "black");
-                    else if (prefab == 6)
+                    else if (colorIndex == 6)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/G") as GameObject, "orange");
                     else
                         return new MyMaterial(Resources.Load("MaterialsAlpha/A") as GameObject, "red");
                 case 2:
-                    if (prefab == 0)
+                    if (colorIndex == 0)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/E") as GameObject, "red");
-                    else if (prefab == 1)
+                    else if (colorIndex == 1)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/F") as GameObject, "green");
-                    else if (prefab == 2)
+                    else if (colorIndex == 2)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/G") as GameObject, "blue");
-                    else if (prefab == 3)
+                    else if (colorIndex == 3)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/H") as GameObject, "yellow");
-                    else if (prefab == 4)
+                    else if (colorIndex == 4)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/I") as GameObject, "purple");
-                    else if (prefab == 5)
+                    else if (colorIndex == 5)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/J") as GameObject, "black");
-                    else if (prefab == 6)
+                    else if (colorIndex == 6)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/K") as GameObject, "orange");
                     else
                         return new MyMaterial(Resources.Load("MaterialsAlpha/E") as GameObject, "red");
                 case 3:
-                    if (prefab == 0)
+                    if (colorIndex == 0)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/I") as GameObject, "red");
-                    else if (prefab == 1)
+                    else if (colorIndex == 1)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/J") as GameObject, "green");
-                    else if (prefab == 2)
+                    else if (colorIndex == 2)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/K") as GameObject, "blue");
-                    else if (prefab == 3)
+                    else if (colorIndex == 3)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/L") as GameObject, "yellow");
-                    else if (prefab == 4)
+                    else if (colorIndex == 4)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/M") as GameObject, "purple");
-                    else if (prefab == 5)
+                    else if (colorIndex == 5)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/N") as GameObject, "black");
-                    else if (prefab == 6)
+                    else if (colorIndex == 6)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/O") as GameObject, "orange");
                     else
                         return new MyMaterial(Resources.Load("MaterialsAlpha/I") as GameObject, "red");
                 case 4:
-                    if (prefab == 0)
+                    if (colorIndex == 0)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/M") as GameObject, "red");
-                    else if (prefab == 1)
+                    else if (colorIndex == 1)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/N") as GameObject, "green");
-                    else if (prefab == 2)
+                    else if (colorIndex == 2)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/O") as GameObject, "blue");
-                    else if (prefab == 3)
+                    else if (colorIndex == 3)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/P") as GameObject, "yellow");
-                    else if (prefab == 4)
+                    else if (colorIndex == 4)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/Q") as GameObject, "purple");
-                    else if (prefab == 5)
+                    else if (colorIndex == 5)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/R") as GameObject, "black");
-                    else if (prefab == 6)
+                    else if (colorIndex == 6)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/S") as GameObject, "orange");
                     else
                         return new MyMaterial(Resources.Load("MaterialsAlpha/M") as GameObject, "red");
                 case 5:
-                    if (prefab == 0)
+                    if (colorIndex == 0)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/Q") as GameObject, "red");
-                    else if (prefab == 1)
+                    else if (colorIndex == 1)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/R") as GameObject, "green");
-                    else if (prefab == 2)
+                    else if (colorIndex == 2)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/S") as GameObject, "blue");
-                    else if (prefab == 3)
+                    else if (colorIndex == 3)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/T") as GameObject, "yellow");
-                    else if (prefab == 4)
+                    else if (colorIndex == 4)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/U") as GameObject, "purple");
-                    else if (prefab == 5)
+                    else if (colorIndex == 5)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/V") as GameObject, "black");
-                    else if (prefab == 6)
+                    else if (colorIndex == 6)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/W") as GameObject, "orange");
                     else
                         return new MyMaterial(Resources.Load("MaterialsAlpha/Q") as GameObject, "red");
                 // Covers levels 6, 13, 20 and so on; orange wraps back to sprite A.
                 case 6:
-                    if (prefab == 0)
+                    if (colorIndex == 0)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/U") as GameObject, "red");
-                    else if (prefab == 1)
+                    else if (colorIndex == 1)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/V") as GameObject, "green");
-                    else if (prefab == 2)
+                    else if (colorIndex == 2)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/W") as GameObject, "blue");
-                    else if (prefab == 3)
+                    else if (colorIndex == 3)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/X") as GameObject, "yellow");
-                    else if (prefab == 4)
+                    else if (colorIndex == 4)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/Y") as GameObject, "purple");
-                    else if (prefab == 5)
+                    else if (colorIndex == 5)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/Z") as GameObject, "black");
-                    else if (prefab == 6)
+                    else if (colorIndex == 6)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/A") as GameObject, "orange");
                     else
                         return new MyMaterial(Resources.Load("MaterialsAlpha/U") as GameObject, "red");
                 // Covers levels 7, 14, 21 and so on; from blue onward the sprites wrap to A.
                 case 0:
-                    if (prefab == 0)
+                    if (colorIndex == 0)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/Y") as GameObject, "red");
-                    else if (prefab == 1)
+                    else if (colorIndex == 1)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/Z") as GameObject, "green");
-                    else if (prefab == 2)
+                    else if (colorIndex == 2)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/A") as GameObject, "blue");
-                    else if (prefab == 3)
+                    else if (colorIndex == 3)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/B") as GameObject, "yellow");
-                    else if (prefab == 4)
+                    else if (colorIndex == 4)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/C") as GameObject, "purple");
-                    else if (prefab == 5)
+                    else if (colorIndex == 5)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/D") as GameObject, "black");
-                    else if (prefab == 6)
+                    else if (colorIndex == 6)
                         return new MyMaterial(Resources.Load("MaterialsAlpha/E") as GameObject, "orange");
                     else
                         return new MyMaterial(Resources.Load("MaterialsAlpha/Y") as GameObject, "red");
